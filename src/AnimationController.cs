@@ -11,7 +11,7 @@ public class AnimationController : MonoBehaviour {
 		public string Name;
 		public Sprite[] Frames = new Sprite[0];
 		public float FramesPerSecond = 10f;
-		public bool Loop = true;
+		public bool Loop;
 	}
 
 	/// <summary>

@@ -1,0 +1,115 @@
+using System.Collections.Generic;
+using UnityEngine;
+using Xunit;
+
+public class ScriptTests {
+	[Fact]
+	public void StepsRunInOrderOneStartedAFrameAndBlockControlUntilTheLastFinishes() {
+		Stage.Open("Street", scene => { });
+		List<string> ran = new List<string>();
+		Director.Enqueue(ScriptEvent.Do(() => ran.Add("a")), ScriptEvent.Do(() => ran.Add("b")));
+		Assert.True(Director.BlockControl);
+		Engine.Frame();
+		Assert.Equal(new[] { "a" }, ran);
+		Engine.Frame();
+		Assert.Equal(new[] { "a", "b" }, ran);
+		Assert.False(Director.BlockControl);
+	}
+
+	[Fact]
+	public void NumbersWaitThatManySecondsWhateverTheirTypeAndNullIsSkipped() {
+		Stage.Open("Street", scene => { });
+		bool done = false;
+		Director.Enqueue(1, 0.5f, 0.5, null, ScriptEvent.Do(() => done = true));
+		Stage.Run(2);
+		Assert.False(done);
+		Stage.Run(0.2f);
+		Assert.True(done);
+	}
+
+	[Fact]
+	public void UntilFinishesOnTheFrameItsConditionHoldsAndFinallyRunsOnce() {
+		Stage.Open("Street", scene => { });
+		bool ready = false;
+		int finals = 0;
+		Director.Enqueue(ScriptEvent.Do(() => { }).Until(() => ready).Finally(() => finals++));
+		Stage.Run(1);
+		Assert.Equal(0, finals);
+		Assert.True(Director.BlockControl);
+		ready = true;
+		Stage.Run(1);
+		Assert.Equal(1, finals);
+		Assert.False(Director.BlockControl);
+	}
+
+	[Fact]
+	public void AScriptGoesOnAfterASceneChangeAndFindsTheNewScene() {
+		Stage.Open("Docks", scene => Stage.Add("Thing In " + scene));
+		bool found = false;
+		Director.Enqueue(
+			ScriptEvent.Do(() => SceneBridge.ChangeToScene("Store")),
+			ScriptEvent.Do(() => found = GameObject.Find("Thing In Store") != null));
+		Host.Settle();
+		Assert.True(found);
+	}
+
+	[Fact]
+	public void ADialogueLogsItsLineAndTheSpeakerTalksForTwoSeconds() {
+		Stage.Open("Street", scene => Host.Character<BehaviourFBIGuy>("FBI Guy", 60, -40, "Idle", "Talk"));
+		GameObject guy = GameObject.Find("FBI Guy");
+		Director.Enqueue(Dialogue2.ScriptPlay("Hello", guy));
+		Stage.Run(0.1f);
+		Assert.Equal(new[] { "FBI Guy: Hello" }, Stage.Log);
+		Assert.StartsWith("Talk", Stage.Shown(guy));
+		Stage.Run(1.8f);
+		Assert.True(Director.BlockControl);
+		Stage.Run(0.2f);
+		Assert.False(Director.BlockControl);
+		Assert.StartsWith("Idle", Stage.Shown(guy));
+	}
+
+	[Fact]
+	public void SoundPlaysOnlyWhileSoundIsOn() {
+		Stage.Open("Street", scene => { });
+		Settings.Sound = false;
+		SoundPlayer.Play("Audio/quiet");
+		Settings.Sound = true;
+		SoundPlayer.Play("Audio/loud");
+		Assert.Equal(new[] { "sound Audio/loud" }, Stage.Log);
+	}
+
+	[Fact]
+	public void FadesEndWhenTheCoverIsOpaqueOrClear() {
+		Stage.Open("Street", scene => { });
+		Director.Enqueue(ScreenFader.ScriptFadeOut());
+		Stage.Run(0.5f);
+		Assert.InRange(ScreenFader.Opacity, 0.4f, 0.6f);
+		Assert.True(Director.BlockControl);
+		Stage.Run(0.6f);
+		Assert.Equal(1, ScreenFader.Opacity);
+		Assert.False(Director.BlockControl);
+		Director.Enqueue(ScreenFader.ScriptFadeIn());
+		Host.Settle();
+		Assert.Equal(0, ScreenFader.Opacity);
+	}
+
+	[Fact]
+	public void TheCameraSnapsOrPansAndKeepsStillInACutsceneWhenAskedTo() {
+		Stage.Open("Street", scene => { });
+		Transform dropsy = Player.Dropsy.transform;
+		CameraSystem.Follow(dropsy);
+		Stage.Has(0, -60, CameraSystem.Position);
+		CameraSystem.SnapTo(new Vector3(300, -60, 0));
+		Stage.Run(0.1f);
+		Stage.Has(300, -60, CameraSystem.Position);
+		CameraSystem.ActiveInCutscene = false;
+		CameraSystem.Follow(dropsy, false);
+		Director.Enqueue(1);
+		Stage.Run(0.5f);
+		Stage.Has(300, -60, CameraSystem.Position);
+		Stage.Run(1);
+		Assert.InRange(CameraSystem.Position.x, 1, 299);
+		Stage.Run(2);
+		Stage.Has(0, -60, CameraSystem.Position);
+	}
+}
