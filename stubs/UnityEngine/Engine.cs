@@ -20,8 +20,7 @@ namespace UnityEngine {
 		/// </summary>
 		public static void Frame() {
 			frames++;
-			Time.deltaTime = FrameTime;
-			Time.time = frames / 30f;
+			Time.time = frames * FrameTime;
 			foreach (MonoBehaviour script in Scripts())
 				if (!script.awake) {
 					script.awake = true;
@@ -96,6 +95,7 @@ namespace UnityEngine {
 			}
 			obj.destroyed = true;
 			objects.Remove(gameObject);
+			gameObject.transform.parent = null;
 			foreach (Component component in gameObject.components)
 				component.destroyed = true;
 			foreach (Transform child in gameObject.transform.children.ToArray())

@@ -3,7 +3,7 @@ using System;
 
 namespace UnityEngine {
 	public static class Time {
-		public static float deltaTime { get; internal set; } = Engine.FrameTime;
+		public static float deltaTime { get { return Engine.FrameTime; } }
 		public static float time { get; internal set; }
 	}
 
