@@ -83,10 +83,9 @@ public class Walker : MonoBehaviour {
 			if (transform.position.x != target.x || transform.position.y != target.y)
 				return;
 		}
-		Walking = false;
-		SetDirection(arrivalDirection);
 		Action arrive = onArrive;
-		onArrive = null;
+		Stop();
+		SetDirection(arrivalDirection);
 		if (arrive != null)
 			arrive();
 	}

@@ -59,7 +59,7 @@ namespace UnityEngine {
 		/// <summary>The scripts of active objects, as they stand when the phase begins.</summary>
 		private static List<MonoBehaviour> Scripts() {
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
-			foreach (GameObject obj in objects.ToArray())
+			foreach (GameObject obj in objects)
 				if (obj.activeInHierarchy)
 					foreach (Component component in obj.components)
 						if (component is MonoBehaviour)
