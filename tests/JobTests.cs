@@ -187,6 +187,21 @@ public class JobTests {
 	}
 
 	[Fact]
+	public void HomelessLadyIsGoneAfterThePreacherChangesAndScenesStillChange() {
+		Stage.Open("Shelter", scene => {
+			Flags.PreacherHasChanged = true;
+			Host.Character<BehaviourHomelessLady>("Homeless Lady", 0, -75);
+			Stage.Add("MouseHole", -130, -75);
+			Stage.Add("Bed", -56, -32);
+			Stage.Add("Bed Blocker", -56, -32);
+		});
+		Assert.Null(GameObject.Find("Homeless Lady"));
+		SceneBridge.ChangeToScene("Street");
+		Engine.Frame();
+		Assert.Equal("Street", RoomProperties.CurrentSceneName);
+	}
+
+	[Fact]
 	public void LockRollerStepsItsDigitAndWrapsFiveToZero() {
 		GameState.SetNumber("Roller", 9);
 		Stage.Open("Lock", scene => Stage.Add<BehaviourLockRoller>("Roller"));

@@ -71,7 +71,10 @@ namespace UnityEngine {
 			return obj.transform.parent == null ? obj : Root(obj.transform.parent.gameObject);
 		}
 
-		/// <summary>Calls the script's own method of that name, as Unity does, if it has one.</summary>
+		/// <summary>
+		/// Calls the script's own method of that name, as Unity does, if it has one. As in Unity, an
+		/// exception it throws is logged and the frame goes on.
+		/// </summary>
 		private static void Send(MonoBehaviour script, string message) {
 			Type type = script.GetType();
 			MethodInfo method;
@@ -80,8 +83,12 @@ namespace UnityEngine {
 					method = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 				messages[type.FullName + "." + message] = method;
 			}
-			if (method != null)
-				method.Invoke(script, null);
+			try {
+				if (method != null)
+					method.Invoke(script, null);
+			} catch (TargetInvocationException error) {
+				Debug.Log(error.InnerException.GetType().Name + ": " + error.InnerException.Message);
+			}
 		}
 
 		/// <summary>A game object goes with its children and components.</summary>
