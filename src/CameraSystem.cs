@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Where the camera looks. It follows a transform, jumping there or panning; while
-/// ActiveInCutscene is false it keeps still as long as a Director script runs.
+/// ActiveInCutscene is false it keeps still as long as a Director script runs, until the next
+/// scene change.
 /// </summary>
 public class CameraSystem : MonoBehaviour {
 	private const float PanSpeed = 150f;
@@ -27,10 +28,9 @@ public class CameraSystem : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Jumps there and stops following.
+	/// Jumps there and keeps following.
 	/// </summary>
 	public static void SnapTo(Vector3 position) {
-		target = null;
 		Position = position;
 	}
 

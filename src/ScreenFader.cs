@@ -2,15 +2,20 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The black cover over the screen.
+/// The black cover over the screen. A fade step starts the cover moving and finishes at once;
+/// the cover gets there a second later, whatever steps run meanwhile.
 /// </summary>
-public static class ScreenFader {
+public class ScreenFader : MonoBehaviour {
 	private const float FadeSeconds = 1f;
+	private static ScreenFader instance;
+	private float opacity, target;
 
 	/// <summary>
 	/// 0 is clear, 1 is fully black.
 	/// </summary>
-	public static float Opacity { get; private set; }
+	public static float Opacity {
+		get { return instance == null ? 0 : instance.opacity; }
+	}
 
 	public static ScriptEvent ScriptFadeOut() {
 		return FadeTo(1);
@@ -20,15 +25,19 @@ public static class ScreenFader {
 		return FadeTo(0);
 	}
 
-	/// <summary>
-	/// The Director asks the condition once a frame, so each asking moves the cover a frame's
-	/// worth, and the step ends when the cover is there.
-	/// </summary>
 	private static ScriptEvent FadeTo(float target) {
-		return ScriptEvent.Do(() => { }).Until(() => {
-			float step = Time.deltaTime / FadeSeconds;
-			Opacity = target > Opacity ? Math.Min(target, Opacity + step) : Math.Max(target, Opacity - step);
-			return Opacity == target;
+		return ScriptEvent.Do(() => {
+			if (instance == null) {
+				GameObject fader = new GameObject("Screen Fader");
+				DontDestroyOnLoad(fader);
+				instance = fader.AddComponent<ScreenFader>();
+			}
+			instance.target = target;
 		});
+	}
+
+	void Update() {
+		float step = Time.deltaTime / FadeSeconds;
+		opacity = target > opacity ? Math.Min(target, opacity + step) : Math.Max(target, opacity - step);
 	}
 }

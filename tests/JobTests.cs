@@ -70,11 +70,29 @@ public class JobTests {
 		Assert.Equal(TimeOfDay.Night, Clock.CurrentTime);
 		Assert.Equal("City Record Store", RoomProperties.CurrentSceneName);
 		Stage.Has(-15, -45, Player.Dropsy.transform.position);
+		Stage.Run(1);
 		Assert.Equal(0, ScreenFader.Opacity);
-		Stage.Click("Drummer", "Click");
+		CameraSystem.Follow(Player.Dropsy.transform);
+		Transform drummer = GameObject.Find("Drummer").transform;
+		drummer.GetComponent<Clickable>().Click("Click");
+		int moves = 0;
+		for (int frame = 0; frame < 900 && (moves == 0 || Director.BlockControl); frame++) {
+			float x = drummer.position.x;
+			Engine.Frame();
+			if (drummer.position.x != x) {
+				moves++;
+				Assert.InRange(ScreenFader.Opacity, 0.9f, 1);
+			}
+		}
+		Assert.Equal(2, moves);
+		Stage.Run(1);
+		Assert.Equal(0, ScreenFader.Opacity);
 		Assert.True(Flags.DrummerFixedEngine);
 		Assert.True(Flags.HuggedDrummer);
-		Stage.Has(309, -64, Stage.At("Drummer"));
+		Stage.Has(309, -64, drummer.position);
+		Player.Dropsy.walker.WalkTo(200, -71, Directions.None);
+		Host.Settle();
+		Stage.Has(200, -71, CameraSystem.Position);
 	}
 
 	[Fact]
@@ -135,6 +153,7 @@ public class JobTests {
 		Assert.Equal("Big Top", RoomProperties.CurrentSceneName);
 		Stage.Has(-40, -30, Player.Dropsy.transform.position);
 		Assert.Equal(1, Player.Dropsy.GetComponent<AnimationController>().Tint.a);
+		Stage.Run(1);
 		Assert.Equal(0, ScreenFader.Opacity);
 	}
 

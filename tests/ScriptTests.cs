@@ -79,37 +79,45 @@ public class ScriptTests {
 	}
 
 	[Fact]
-	public void FadesEndWhenTheCoverIsOpaqueOrClear() {
+	public void AFadeStepFinishesAtOnceAndTheCoverGetsThereASecondLater() {
 		Stage.Open("Street", scene => { });
-		Director.Enqueue(ScreenFader.ScriptFadeOut());
+		bool next = false;
+		Director.Enqueue(ScreenFader.ScriptFadeOut(), ScriptEvent.Do(() => next = true));
+		Stage.Run(0.1f);
+		Assert.True(next);
+		Assert.InRange(ScreenFader.Opacity, 0.01f, 0.2f);
 		Stage.Run(0.5f);
-		Assert.InRange(ScreenFader.Opacity, 0.4f, 0.6f);
-		Assert.True(Director.BlockControl);
-		Stage.Run(0.6f);
+		Assert.InRange(ScreenFader.Opacity, 0.4f, 0.8f);
+		Stage.Run(0.5f);
 		Assert.Equal(1, ScreenFader.Opacity);
-		Assert.False(Director.BlockControl);
 		Director.Enqueue(ScreenFader.ScriptFadeIn());
-		Host.Settle();
+		Stage.Run(1.1f);
 		Assert.Equal(0, ScreenFader.Opacity);
 	}
 
 	[Fact]
-	public void TheCameraSnapsOrPansAndKeepsStillInACutsceneWhenAskedTo() {
+	public void TheCameraKeepsFollowingAfterASnapAndKeepsStillInACutsceneUntilTheSceneChanges() {
 		Stage.Open("Street", scene => { });
 		Transform dropsy = Player.Dropsy.transform;
 		CameraSystem.Follow(dropsy);
 		Stage.Has(0, -60, CameraSystem.Position);
-		CameraSystem.SnapTo(new Vector3(300, -60, 0));
-		Stage.Run(0.1f);
-		Stage.Has(300, -60, CameraSystem.Position);
-		CameraSystem.ActiveInCutscene = false;
 		CameraSystem.Follow(dropsy, false);
-		Director.Enqueue(1);
-		Stage.Run(0.5f);
+		CameraSystem.SnapTo(new Vector3(300, -60, 0));
 		Stage.Has(300, -60, CameraSystem.Position);
 		Stage.Run(1);
 		Assert.InRange(CameraSystem.Position.x, 1, 299);
-		Stage.Run(2);
+		CameraSystem.ActiveInCutscene = false;
+		CameraSystem.SnapTo(new Vector3(300, -60, 0));
+		Director.Enqueue(1);
+		Stage.Run(0.5f);
+		Stage.Has(300, -60, CameraSystem.Position);
+		Stage.Run(3);
 		Stage.Has(0, -60, CameraSystem.Position);
+		SceneBridge.ChangeToScene("Park");
+		Stage.Run(0.1f);
+		CameraSystem.SnapTo(new Vector3(300, -60, 0));
+		Director.Enqueue(1);
+		Stage.Run(0.5f);
+		Assert.InRange(CameraSystem.Position.x, 1, 299);
 	}
 }
