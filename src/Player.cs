@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A character the game moves: Dropsy, Eughh or Birdy. Players are kept across scene loads.
+/// A character the game moves: Dropsy, Eughh or Birdy. Dropsy and Eughh are kept across scene
+/// loads; any other player goes with its scene.
 /// </summary>
 public class Player : MonoBehaviour {
 	public static Dropsy Dropsy;
@@ -32,7 +33,8 @@ public class Player : MonoBehaviour {
 	protected virtual void Awake() {
 		walker = GetComponent<Walker>();
 		manager = GetComponent<AnimationManager>();
-		DontDestroyOnLoad(gameObject);
+		if (this is Dropsy || this is Eughh)
+			DontDestroyOnLoad(gameObject);
 	}
 
 	/// <summary>

@@ -96,8 +96,12 @@ public class CharacterTests {
 	}
 
 	[Fact]
-	public void PlayersAreSetAsTheyWakeAndKeptAcrossSceneLoads() {
-		Stage.Open("Street", scene => { });
+	public void PlayersAreSetAsTheyWakeAndOnlyDropsyAndEughhAreKeptAcrossSceneLoads() {
+		Stage.Open("Street", scene => {
+			if (scene == "Street")
+				Host.Character<Player>("Birdy", 250, -30);
+		});
+		Player birdy = Player.Birdy;
 		Dropsy dropsy = Player.Dropsy;
 		Assert.Equal("Dropsy", dropsy.name);
 		Assert.Same(dropsy, Player.Current);
@@ -106,5 +110,10 @@ public class CharacterTests {
 		Stage.Run(0.1f);
 		Assert.True(GameObject.Find("Dropsy") == dropsy.gameObject);
 		Assert.True(Eughh.IsAvailable);
+		Assert.Null(Player.Birdy);
+		SceneBridge.ChangeToScene("Street");
+		Stage.Run(0.1f);
+		Assert.NotNull(Player.Birdy);
+		Assert.NotSame(birdy, Player.Birdy);
 	}
 }
