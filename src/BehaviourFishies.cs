@@ -42,6 +42,7 @@ public class BehaviourFishies : MonoBehaviour, IHandleEvents {
 			Player.Dropsy.manager.ScriptedPlayCustom("Put Down"),
 			1f,
 			ScriptEvent.Do(delegate() {
+				Flags.HuggedFishies = true;
 				fishtwo.GetComponent<SpriteRenderer>().enabled = true;
 				fishtwo.GetComponent<AnimationController>().Play("Talk");
 				Dialogue2.Play("Like Clown", this.gameObject);
@@ -51,7 +52,6 @@ public class BehaviourFishies : MonoBehaviour, IHandleEvents {
 				fishtwo.GetComponent<AnimationController>().Play("Idle Mask");
 				manager.PlayCustom("Idle Mask");
 				Player.Dropsy.manager.PlayCustom("Hug Fishies");
-				Flags.HuggedFishies = true;
 			}),
 			2.0,
 			ScriptEvent.Do(delegate() {

@@ -105,11 +105,17 @@ public class JobTests {
 	[Fact]
 	public void FishiesGetFishTwoForTheLiveFish() {
 		Stage.Open("Red Clay South", scene => {
-			Stage.Add("Fish Two", 70, -40).AddComponent<AnimationController>();
+			Stage.Add("Fish Two", 70, -40).AddComponent<AnimationController>().Animations = new[] { Host.Animation("Talk", 4) };
 			Host.Character<BehaviourFishies>("Fishies", 60, -40);
 		});
 		Inventory.Add("Live Fish", false);
-		Stage.Click("Fishies", "Live Fish");
+		GameObject.Find("Fishies").GetComponent<Clickable>().Click("Live Fish");
+		for (int frame = 0; frame < 300 && !Stage.Log.Contains("Fishies: Like Clown"); frame++)
+			Engine.Frame();
+		Stage.Run(2);
+		Assert.StartsWith("Talk", Stage.Shown(GameObject.Find("Fish Two")));
+		Assert.True(GameObject.Find("Fish Two").GetComponent<SpriteRenderer>().enabled);
+		Host.Settle();
 		Assert.True(Flags.HuggedFishies);
 		Assert.True(GameObject.Find("Fish Two").GetComponent<SpriteRenderer>().enabled);
 		Assert.Empty(Inventory.Items);
