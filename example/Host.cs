@@ -27,11 +27,20 @@ public static class Host {
 		while ((line = Console.ReadLine()) != null) {
 			string[] parts = line.Split(new[] { ": " }, 2, StringSplitOptions.None);
 			GameObject target = GameObject.Find(parts[0].Trim());
-			if (target == null || target.GetComponent<Clickable>() == null || parts.Length < 2) {
+			if (target == null || target.GetComponent<Clickable>() == null) {
 				Console.WriteLine("There is no \"" + parts[0].Trim() + "\" to click here.");
 				continue;
 			}
-			target.GetComponent<Clickable>().Click(parts[1].Trim());
+			if (parts.Length < 2) {
+				Console.WriteLine("No action for \"" + parts[0].Trim() + "\": write <object>: <action>.");
+				continue;
+			}
+			string action = parts[1].Trim();
+			if (action != "Click" && action != "Hug" && action != "Eughh" && !Inventory.Items.Contains(action)) {
+				Console.WriteLine("Dropsy holds no \"" + action + "\".");
+				continue;
+			}
+			target.GetComponent<Clickable>().Click(action);
 			Settle();
 		}
 		Console.WriteLine("Inventory: " + string.Join(", ", Inventory.Items));
