@@ -96,7 +96,7 @@ public class BehaviourPlaygroundGirl : MonoBehaviour, IHandleEvents
 		{
 			Director.Enqueue(
 				Player.Eughh.manager.ScriptedPlayCustom("Bark"),
-				Dialogue2.ScriptPlay("Where Is My Flower?", gameObject)
+				Dialogue2.ScriptPlay("Dead Flower", gameObject)
 				);
 		}
 	}

@@ -322,6 +322,9 @@ public class JobTests {
 	[Fact]
 	public void PlaygroundGirlTalksOfTheFlowerAndHugsOnceItIsPlanted() {
 		Playground();
+		Stage.Click("Flower Girl", "Eughh");
+		Assert.Equal(new[] { "Flower Girl: Dead Flower" }, Stage.Log);
+		Stage.Log.Clear();
 		Stage.Click("Flower Girl", "Click");
 		Flags.FlowerHasBeenDug = true;
 		Stage.Click("Flower Girl", "Click");
