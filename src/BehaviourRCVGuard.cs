@@ -17,16 +17,15 @@ public class BehaviourRCVGuard : MonoBehaviour, IHandleEvents {
 	}
 
 	void Update () {
-		// This local is the walk-to point object, not the Walker field. It is looked up by name
-		// every frame.
-		GameObject walker = GameObject.Find("RCGuardWalkToPoint");
+		// The walk-to point is looked up by name every frame.
+		GameObject walkToPoint = GameObject.Find("RCGuardWalkToPoint");
 		// Once entry is granted, the guard and the walk-to point are pinned every frame to the
 		// stepped-aside positions.
 		if(Flags.DropsyCanEnterRCV)
 		{
 			animManager.TalkingAnimation = "Talk Happy";
 			transform.position = new Vector3(-172, -34, 0);
-			walker.transform.position = new Vector3(-136, -40, 0);
+			walkToPoint.transform.position = new Vector3(-136, -40, 0);
 		}
 		else if (!Director.BlockControl)      
 		{
@@ -92,7 +91,6 @@ public class BehaviourRCVGuard : MonoBehaviour, IHandleEvents {
 
 	void TakeGarlic()
 	{
-		Player player = Player.Current;
 		Director.Enqueue(
 			Player.Dropsy.ScriptGiveItem("Garlic"),
 			ScriptEvent.Do(() => 
@@ -105,7 +103,6 @@ public class BehaviourRCVGuard : MonoBehaviour, IHandleEvents {
 
 	void TakePicture()
 	{
-		Player player = Player.Current;
 		Director.Enqueue(
 			Player.Dropsy.ScriptGiveItem("Picture Half 2"),
 			ScriptEvent.Do(() => 
@@ -118,7 +115,6 @@ public class BehaviourRCVGuard : MonoBehaviour, IHandleEvents {
 
 	void TakeAmulet()
 	{
-		Player player = Player.Current;
         animManager.TalkingAnimation = "Talk Happy";
 		Director.Enqueue
 		(
