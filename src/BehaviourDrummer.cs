@@ -100,7 +100,6 @@ public class BehaviourDrummer : MonoBehaviour, IHandleEvents
 
 	void FixBoat()
 	{
-		AnimationManager drumanim = manager;
 		Director.Enqueue(
 			Dialogue2.ScriptPlay("Fix Boat", gameObject),
 			2.5f,
@@ -109,7 +108,7 @@ public class BehaviourDrummer : MonoBehaviour, IHandleEvents
 			ScreenFader.ScriptFadeIn(),
 			ScriptEvent.Do(() =>
 				{
-					drumanim.PlayCustom("Fix Boat");
+					manager.PlayCustom("Fix Boat");
 					transform.position = new Vector3(-497, -50, 0);
             		Player.Dropsy.transform.position = new Vector3(-570, -74, 0);
 					Player.Dropsy.walker.SetDirection(Directions.Right);
@@ -124,7 +123,7 @@ public class BehaviourDrummer : MonoBehaviour, IHandleEvents
 			ScreenFader.ScriptFadeIn(),
 			ScriptEvent.Do(() =>
 				{
-					drumanim.StopCustom();
+					manager.StopCustom();
 					Clock.SkipForwardTo(TimeOfDay.Night);
 					transform.position = new Vector3(309, -64, 0);
             		Player.Dropsy.transform.position = new Vector3(254, -71, 0);
