@@ -12,7 +12,7 @@ public class BehaviourGateKeeper : MonoBehaviour {
 		tongue = this.transform.FindChild("Gate Keeper Tongue").GetComponent<AnimationController>();
 		tongue.transform.localScale = new Vector3(0.01f, 0.01f, 0.01f);
 		tongue.Play("Idle");
-		front = this.transform.FindChild("FrontLayer").transform;
+		front = this.transform.FindChild("FrontLayer");
 		front.localScale = new Vector3(0, 0, 0);
 	}
 
@@ -28,7 +28,6 @@ public class BehaviourGateKeeper : MonoBehaviour {
 	private void EatPlayer() {
 		eating = true;
 
-		Transform dropsyPos = Player.Dropsy.transform;
 		Walker walker = Player.Dropsy.walker;
 		var dropsyRenderer = Player.Dropsy.GetComponentInChildren<AnimationController>();
 		Director.Enqueue(
