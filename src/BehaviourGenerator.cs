@@ -37,7 +37,6 @@ public class BehaviourGenerator : MonoBehaviour, IHandleEvents {
 			Flags.ShamanIsScared = false;
 			CameraSystem.ActiveInCutscene = false;
 			Walker shamanWalker = shaman.GetComponent<Walker>();
-			AnimationManager shamanAnims = shaman.GetComponent<AnimationManager>();
 			Director.Enqueue(
 				ScriptEvent.Do(() =>
 				{
