@@ -51,7 +51,7 @@ public class BehaviourNightclubBeggar : MonoBehaviour, IHandleEvents
 		}
 		else if (action.Contains("Coin"))
 		{
-			RecieveCoin(action);
+			ReceiveCoin(action);
 		}
 		else
 			return EventResponse.Unhandled;
@@ -71,7 +71,7 @@ public class BehaviourNightclubBeggar : MonoBehaviour, IHandleEvents
 		Player.Dropsy.EnqueueScared();
 	}
 
-	private void RecieveCoin(string coinName)
+	private void ReceiveCoin(string coinName)
 	{
 		// The inventory and flag change at once, before the give animation plays.
 		Inventory.Remove(coinName);
@@ -85,7 +85,7 @@ public class BehaviourNightclubBeggar : MonoBehaviour, IHandleEvents
 				thanks.Play();
 				manager.PlayCustom("Thank You");
 			}).Until(() => manager.NotPlayingCustom() && thanks.IsFinished()),
-			walker.ScriptWalkTo(WalkoffPoint.transform.position.x, WalkoffPoint.transform.position.y, Directions.None, () =>
+			walker.ScriptWalkTo(WalkoffPoint.position.x, WalkoffPoint.position.y, Directions.None, () =>
 			{
 				// He is destroyed on reaching WalkoffPoint. The sounds queued after this still
 				// play.
