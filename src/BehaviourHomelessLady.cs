@@ -116,7 +116,6 @@ public class BehaviourHomelessLady : MonoBehaviour, IHandleEvents
 	{
 		transform.position = holeSpot;
 		walker.SetDirection(Directions.Right);
-		transform.position = holeSpot;
 		manager.PlayCustom("Sit Hungry");
 	}
 	
