@@ -91,7 +91,7 @@ public class BehaviourPetGrave : MonoBehaviour, IHandleEvents
 
 		// When Eughh is available and enabled, the burial is queued right behind the placing.
 		// Otherwise Eughh must be sent to the grave later.
-		if (Eughh.IsAvailable && Player.Eughh.Enabled == true)
+		if (Eughh.IsAvailable && Player.Eughh.Enabled)
 		{
 			BuryMom();
 		}
